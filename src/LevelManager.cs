@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Journey关卡管理 
+/// </summary>
+public class LevelManager : MonoBehaviour {
+
+    /// <summary>
+    /// Set in Awake, so the last instance to wake replaces it.
+    /// </summary>
+    public static LevelManager share;
+
+    public LevelProfile currentLevel;
+
+    void Awake()
+    {
+        share = this;
+    }
+}
