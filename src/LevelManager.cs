@@ -12,6 +12,11 @@ public class LevelManager : MonoBehaviour {
 
     public LevelProfile currentLevel;
 
+    /// <summary>
+    /// The journey's levels, the scene's serialized data.
+    /// </summary>
+    public LevelProfile[] levels;
+
     void Awake()
     {
         share = this;

@@ -1,0 +1,11 @@
+using UnityEngine.SceneManagement;
+
+public class GameSceneManager {
+
+    public static GameSceneManager share = new GameSceneManager();
+
+    public void Loading(string sceneName)
+    {
+        SceneManager.LoadScene(sceneName);
+    }
+}
