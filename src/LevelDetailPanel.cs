@@ -52,8 +52,7 @@ public class LevelDetailPanel : MonoBehaviour {
         introText.text = _profile.Describe();
         // The title and scene sprite arrays need at least five entries. Types below 1 use index 0
         // and types above 5 use index 4.
-        int idx = (int)profile.singleType - 1;
-        idx = Mathf.Clamp(idx, 0, 4);
+        int idx = Mathf.Clamp((int)profile.singleType - 1, 0, 4);
         titleImage.sprite = titleSprite[idx];
         sceneImage.sprite = sceneSprite[idx];
         titleImage.SetNativeSize();

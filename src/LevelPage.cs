@@ -16,8 +16,7 @@ public class LevelPage : MonoBehaviour {
     public void Init(int id, int levelCount)
     {
         _pageId = id;
-        int count = levelCount;
-        count = Mathf.Clamp(count, 0, _buttons.Length);
+        int count = Mathf.Clamp(levelCount, 0, _buttons.Length);
         for (int i = 0; i < count; i++)
         {
             // Each page steps 29 level ids. Page 2, button 0 gives (2-1)*29+0+1 = 30.

@@ -25,8 +25,7 @@ public class LevelProfile {
 
     public LevelProfile GetClone()
     {
-        LevelProfile profile = new LevelProfile();
-        profile = (LevelProfile)this.MemberwiseClone();
+        LevelProfile profile = (LevelProfile)this.MemberwiseClone();
         profile.levelId = -1;
         return profile;
     }
