@@ -7,9 +7,9 @@ public class LevelPage : MonoBehaviour {
     private int _pageId = 0;
 
 	void Awake () {
-        foreach (LevelButton go in _buttons)
+        foreach (LevelButton button in _buttons)
         {
-            go.gameObject.SetActive(false);
+            button.gameObject.SetActive(false);
         }
 	}
 	
